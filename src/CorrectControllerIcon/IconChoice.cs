@@ -23,7 +23,7 @@ namespace CorrectControllerIcon
             // would clone the whole container.
             if (priority == null || priority.transform.parent == container.transform)
             {
-                Plugin.mlg.LogWarning("InputUtils' dropdown is not where it used to be, the icon choice is only in the config.");
+                Plugin.Log.LogWarning("InputUtils' dropdown is not where it used to be, the icon choice is only in the config.");
                 return;
             }
 

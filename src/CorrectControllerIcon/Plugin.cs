@@ -16,7 +16,7 @@ namespace CorrectControllerIcon
             public const string modVersion = "0.1.0";
 
             internal static readonly Harmony _harmony = new Harmony(modGUID);
-            internal static ManualLogSource mlg = BepInEx.Logging.Logger.CreateLogSource(modGUID);
+            internal static ManualLogSource Log = BepInEx.Logging.Logger.CreateLogSource(modGUID);
 
             internal static ConfigEntry<ControllerIcons> Icons = null!;
 
@@ -37,7 +37,7 @@ namespace CorrectControllerIcon
                 IconChoice.UpdateLabel();
             };
 
-            mlg.LogInfo($"Plugin {MyPluginInfo.PLUGIN_GUID} is loaded!");
+            Log.LogInfo($"Plugin {MyPluginInfo.PLUGIN_GUID} is loaded!");
             // Patched last, after Icons is bound, since the patches read it.
             _harmony.PatchAll();
         }
