@@ -57,7 +57,7 @@ namespace CorrectControllerIcon
             // Options follow enum order, so option index equals the enum value: 0 Auto, 1 Xbox, 2
             // PlayStation.
             foreach (var value in System.Enum.GetValues(typeof(ControllerIcons)))
-                options.Add("Icons: " + value.ToString());
+                options.Add("Icons: " + value);
 
             icons.AddOptions(options);
             icons.onValueChanged.AddListener(value => Plugin.Icons.Value = (ControllerIcons)value);

@@ -23,7 +23,7 @@ namespace CorrectControllerIcon
         private void Awake()
         {
             // Stored as the enum name; the dropdown relies on the enum's numeric values.
-            Icons = (this.Config.Bind("General", "Icons", ControllerIcons.Auto, "Which controller's buttons are shown. Auto leaves it to InputUtils, which sees every controller as Xbox while Steam Input is on. Also set from the top right corner of the keybind menu."));
+            Icons = this.Config.Bind("General", "Icons", ControllerIcons.Auto, "Which controller's buttons are shown. Auto leaves it to InputUtils, which sees every controller as Xbox while Steam Input is on. Also set from the top right corner of the keybind menu.");
 
             this.Config.SettingChanged += (sender, args) =>
             {
